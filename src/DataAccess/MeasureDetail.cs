@@ -1,0 +1,12 @@
+/*
+ * Concrete measure-detail type that adds nothing to MeasureDetailInfo.
+ */
+using Gartatia.Rebounder.DataAccess;
+using Gartatia.Rebounder.Model;
+
+namespace Gartatia.Rebounder.DataAccess
+{
+    public class MeasureDetail : MeasureDetailInfo
+    {
+    }
+}

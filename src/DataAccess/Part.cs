@@ -1,0 +1,12 @@
+/*
+ * Concrete part type that adds nothing to PartInfo.
+ */
+using Gartatia.Rebounder.DataAccess;
+using Gartatia.Rebounder.Model;
+
+namespace Gartatia.Rebounder.DataAccess
+{
+    public class Part : PartInfo
+    {
+    }
+}
