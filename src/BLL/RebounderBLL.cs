@@ -643,10 +643,11 @@ namespace Gartatia.Rebounder.BLL
                     item.Curve3 = row.GetDataFromDataRow<decimal>(columnNames[4]);
                     item.Curve4 = row.GetDataFromDataRow<decimal>(columnNames[5]);
                     item.Curve5 = row.GetDataFromDataRow<decimal>(columnNames[6]);
-                    item.Curve6 = row.GetDataFromDataRow<decimal>(columnNames[7]);
+                    if (columnNames.Count >= 8)
+                        item.Curve6 = row.GetDataFromDataRow<decimal>(columnNames[7]);
                     // The column layout is: index 0 is Id, 1 is Rebound, and 2 onward are curves.
-                    // Eight names give 6 curves, 15 or more give 13, and exactly 21 give 19. Fewer
-                    // than 8 names throws, and 16 to 20 names read only up to Curve13.
+                    // Seven names give 5 curves, eight give 6, 15 or more give 13, and exactly 21
+                    // give 19. Fewer than 7 names throws, and 16 to 20 names read only up to Curve13.
                     if (columnNames.Count >= 15)//0，6，13
                     {
                         item.Curve7 = row.GetDataFromDataRow<decimal>(columnNames[8]);
@@ -723,8 +724,9 @@ namespace Gartatia.Rebounder.BLL
                 string absoluteExcelTemplateFilePath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, excelTemplateFilePath);
                 if (File.Exists(absoluteExcelTemplateFilePath))
                 {
-                    // Excel is started through COM, so it must be installed on the machine.
-                    Microsoft.Office.Interop.Excel.Application xlsApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                    // The interop class starts Excel through COM; here the stand-in in stubs/Excel
+                    // does the work with NPOI.
+                    Microsoft.Office.Interop.Excel.Application xlsApp = new Microsoft.Office.Interop.Excel.Application();
                     Workbook xlsBook = xlsApp.Workbooks.Open(absoluteExcelTemplateFilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 

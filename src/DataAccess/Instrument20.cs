@@ -11,7 +11,6 @@ using System.Linq;
 using System.ComponentModel;
 using Gartatia.Util.Helper;
 using Gartatia.Util.Logger;
-using Gartatia.Rebounder.Control;
 using Gartatia.Rebounder.Model;
 using Gartatia.Rebounder.Util;
 using Gartatia.Rebounder.UI;
@@ -29,8 +28,8 @@ namespace Gartatia.Rebounder.DataAccess
             // Scale used in both directions. A wire field that ToDecimal reads as 355 is stored as
             // 35.5, and 35.5 is multiplied back to 355 before ToHex.
             HexMultip = 10;
-            // Starting column number for WriteCurve; each column write there passes the current
-            // value and then advances it by one.
+            // Column number for WriteCurve, which starts it at 1; each column write there passes
+            // the current value and then advances it by one.
             CurveColumnNumber = 1;
             // ReadCurve pads the caller's list to this many rows, so the row indexes its delegates
             // write to exist.
@@ -231,6 +230,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// </summary>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             // CurveColumnNumber++ passes the current value and then advances the property, so the
             // calls get consecutive column numbers in Curve1 to Curve19 order. Each concatenation
             // puts the row at index before the row at index + 1, matching the order ReadCurve

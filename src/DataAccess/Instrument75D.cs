@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using Gartatia.Rebounder.Model;
-using Gartatia.Util;
 using Gartatia.Util.Logger;
 using Gartatia.Rebounder.UI;
 #endregion
@@ -21,7 +20,7 @@ namespace Gartatia.Rebounder.DataAccess
             // Curve values are scaled by 100 for transfer, so a value of 45.6 is encoded from 4560
             // and decoded back to 45.6.
             this.HexMultip = 100;
-            // Each curve call consumes this with a post-increment, so on a new instance the six
+            // Each curve call starts this at 1 and consumes it with a post-increment, so the six
             // curves use column numbers 1 to 6 in order.
             this.CurveColumnNumber = 1;
             this.CurveRowCount = 251;
@@ -59,6 +58,7 @@ namespace Gartatia.Rebounder.DataAccess
 
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            this.CurveColumnNumber = 1;
             // Ensures at least 251 rows exist, so writing to addressNumber + 1 cannot go past the
             // end of a short or empty list.
             if (curves.Count < this.CurveRowCount)
@@ -107,6 +107,7 @@ namespace Gartatia.Rebounder.DataAccess
 
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            this.CurveColumnNumber = 1;
             // Two consecutive rows are encoded into one request, matching how ReadCurve splits
             // replies. No padding happens here, so the list must already contain index + 1 for
             // every index requested.

@@ -1,7 +1,6 @@
 #region using
 using System;
 using System.Linq;
-using Gartatia.Util;
 using Gartatia.Util.Logger;
 using Gartatia.Rebounder.UI;
 using Gartatia.Rebounder.Model;
@@ -21,7 +20,7 @@ namespace Gartatia.Rebounder.DataAccess
             // Values are multiplied by 100 before encoding and divided by 100 after decoding, so
             // 12.34 travels as 1234.
             this.HexMultip = 100;
-            // Each curve call takes this with a post-increment, so on a fresh instance Curve1 to
+            // Each curve call starts this at 1 and takes it with a post-increment, so Curve1 to
             // Curve6 use column numbers 1 through 6.
             this.CurveColumnNumber = 1;
             this.CurveRowCount = 251;
@@ -65,6 +64,7 @@ namespace Gartatia.Rebounder.DataAccess
 
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            this.CurveColumnNumber = 1;
             // Pads the list to 251 rows so the callbacks can write to curves[addressNumber + 1]
             // without an index error on short or empty input.
             if (curves.Count < this.CurveRowCount)
@@ -113,6 +113,7 @@ namespace Gartatia.Rebounder.DataAccess
 
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            this.CurveColumnNumber = 1;
             // Each request packs two consecutive rows of one curve, the same pairing ReadCurve
             // decodes. The list is not padded here, so curves must already hold every index the
             // callbacks reach.

@@ -18,13 +18,12 @@ using System.Drawing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace Gartatia.Rebounder.UI
 {
     /// <summary>
     /// Helper class for UI
     /// </summary>
-    public class UIHelper 
+    public static class UIHelper 
     {
         /// <summary>
         /// Shared by LoclalizeString and the grid Localize overloads. A missing key yields null,
@@ -372,7 +371,7 @@ namespace Gartatia.Rebounder.UI
         /// <typeparam name="T"></typeparam>
         /// <param name="range"></param>
         /// <returns></returns>
-        public static BindingList<T> ToBindingList<T>(IEnumerable<T> range)
+        public static BindingList<T> ToBindingList<T>(this IEnumerable<T> range)
         {
             // Like ConvertListToBindingList but accepts any sequence, which is enumerated once. A
             // null range throws.
@@ -391,7 +390,7 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         /// <param name="item"></param>
         /// <returns></returns>
-        public static BindingList<T> ObjectToBindingList<T>(T item)
+        public static BindingList<T> ObjectToBindingList<T>(this T item)
         {
             BindingList<T> objList = new BindingList<T>();
             // The item is added even if it is null, giving a one-element list.

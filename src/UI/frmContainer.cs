@@ -14,7 +14,6 @@ using Gartatia.Rebounder.DataAccess;
 using Gartatia.Rebounder.Util;
 
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Designer;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 
@@ -148,7 +147,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception eApplication)
             {
                 Logger.Log.Write(Severity.Error, eApplication.ToString());
-                UIHelper.ShowMessage("MSG_Info_SaveFail" + eApplication.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + eApplication.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -177,7 +176,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception eApplication)
             {
                 Logger.Log.Write(Severity.Error, eApplication.ToString());
-                UIHelper.ShowMessage("MSG_Info_SaveFail" + eApplication.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + eApplication.Message, MessageBoxIcon.Error);
 
             }
             finally
@@ -276,7 +275,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception eApplication)
             {
                 Logger.Log.Write(Severity.Error, eApplication.ToString());
-                UIHelper.ShowMessage("MSG_Info_DeleteFail" + eApplication.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_DeleteFail") + eApplication.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -1107,7 +1106,7 @@ namespace Gartatia.Rebounder.UI
 
             // HT225D starts on curve type index 2 when the combo has more than two entries; every
             // other model starts on 0. The entries are the CurveType names in declaration order.
-            if (this.cboCurveType.Properties.Items.Count > 2 && GlobalVariables.CurrentInstrumentInfo.InstrumentModel == InstrumentModel.HT225D.ToString())
+            if (this.cboCurveType.Properties.Items.Count > 2 && RebounderBLL.GetCurrentInstrumentModel() == InstrumentModel.HT225D.ToString())
             {
                 this.cboCurveType.SelectedIndex = 2;
             }

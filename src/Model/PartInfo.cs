@@ -1,0 +1,6 @@
+namespace Gartatia.Rebounder.Model
+{
+    public class PartInfo
+    {
+    }
+}
