@@ -31,7 +31,6 @@ namespace DevExpress.XtraGrid
             Dock = DockStyle.Fill,
             AllowUserToAddRows = false,
             AllowUserToDeleteRows = false,
-            EditMode = DataGridViewEditMode.EditOnEnter,
         };
         BaseView mainView;
         object dataSource;
@@ -56,6 +55,7 @@ namespace DevExpress.XtraGrid
             {
                 mainView = value;
                 ((GridView)value).GridControl = this;
+                ((GridView)value).Bind();
             }
         }
 
@@ -163,16 +163,18 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
     }
 
-    /// <summary>A column bound to one property of the items; its header, visibility and order live on the DataGridView column.</summary>
+    /// <summary>A column bound to one property of the items; its header and visibility live on the DataGridView column.</summary>
     public class GridColumn
     {
         readonly GridView view;
         readonly Type type;
         RepositoryItemLookUpEdit columnEdit;
+        int visibleIndex;
 
-        internal GridColumn(GridView view, PropertyDescriptor property)
+        internal GridColumn(GridView view, PropertyDescriptor property, int visibleIndex)
         {
             this.view = view;
+            this.visibleIndex = visibleIndex;
             type = property.PropertyType;
             FieldName = property.Name;
             Col = NewColumn();
@@ -187,7 +189,15 @@ namespace DevExpress.XtraGrid.Columns
         public string Name => Col.Name;
         public string Caption { get => Col.HeaderText; set => Col.HeaderText = value; }
         public bool Visible { get => Col.Visible; set => Col.Visible = value; }
-        public int VisibleIndex { get => Col.DisplayIndex; set => Col.DisplayIndex = value; }
+        public int VisibleIndex
+        {
+            get => visibleIndex;
+            set
+            {
+                visibleIndex = value;
+                view.ArrangeColumns();
+            }
+        }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
@@ -199,16 +209,12 @@ namespace DevExpress.XtraGrid.Columns
             {
                 columnEdit = value;
                 DataGridViewColumn old = Col;
-                int index = old.Index, displayIndex = old.DisplayIndex;
                 Col = NewColumn();
                 Col.Name = old.Name;
                 Col.HeaderText = old.HeaderText;
                 Col.Visible = old.Visible;
                 Col.Width = old.Width;
-                view.Grid.Columns.RemoveAt(index);
-                view.Grid.Columns.Insert(index, Col);
-                Col.DisplayIndex = displayIndex;
-                view.ShowRows();
+                view.ArrangeColumns();
             }
         }
 
@@ -342,6 +348,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (!(grid.CurrentCell is DataGridViewTextBoxCell)) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 };
                 grid.CellValueChanged += Grid_CellValueChanged;
+                grid.CellClick += (s, e) =>
+                {
+                    if (grid.CurrentCell is LookUpCell && grid.BeginEdit(false)) ((ComboBox)grid.EditingControl).DroppedDown = true;
+                };
                 grid.CurrentCellChanged += (s, e) =>
                 {
                     if (!filling && grid.CurrentCell != null && grid.CurrentCell.RowIndex < rows.Count) control.Source.Position = grid.CurrentCell.RowIndex;
@@ -371,12 +381,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 itemType = type;
                 Columns.Clear();
+                LeaveCurrentCell();
                 control.Grid.Columns.Clear();
                 if (type != null)
                 {
                     foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(type))
                     {
-                        Columns.Add(new GridColumn(this, p));
+                        Columns.Add(new GridColumn(this, p, Columns.Count));
                     }
                 }
             }
@@ -443,15 +454,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Removes the selected rows' items from the bound list.</summary>
         public void DeleteSelectedRows()
         {
+            filling = true;
             foreach (int i in GetSelectedRows().Reverse())
             {
                 list.Remove(rows[i]);
-                filling = true;
                 rows.RemoveAt(i);
-                control.Grid.Rows.RemoveAt(i);
-                filling = false;
             }
-            RaiseFocusedRowChanged();
+            filling = false;
+            ShowRows();
         }
 
         /// <summary>
@@ -498,6 +508,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void ShowRows()
         {
             DataGridView grid = control.Grid;
+            LeaveCurrentCell();
             filling = true;
             grid.Rows.Clear();
             if (grid.ColumnCount > 0)
@@ -517,6 +528,27 @@ namespace DevExpress.XtraGrid.Views.Grid
             RaiseFocusedRowChanged();
         }
 
+        /// <summary>
+        /// Puts the grid's columns in VisibleIndex order and refills the rows. The columns are added
+        /// afresh because Mono sorts columns whose DisplayIndex is set only loosely.
+        /// </summary>
+        internal void ArrangeColumns()
+        {
+            DataGridView grid = control.Grid;
+            List<DataGridViewColumn> order = Columns.OrderBy(c => c.VisibleIndex).Select(c => c.Col).ToList();
+            if (order.SequenceEqual(grid.Columns.Cast<DataGridViewColumn>())) return;
+            LeaveCurrentCell();
+            filling = true;
+            grid.Columns.Clear();
+            for (int i = 0; i < order.Count; i++)
+            {
+                order[i].DisplayIndex = i;
+                grid.Columns.Add(order[i]);
+            }
+            filling = false;
+            ShowRows();
+        }
+
         /// <summary>Moves the grid's current cell to the row, keeping its column if that is visible.</summary>
         internal void FocusGridRow(int row)
         {
@@ -526,6 +558,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             filling = true;
             grid.CurrentCell = grid[column.Index, row];
             filling = false;
+        }
+
+        /// <summary>
+        /// Ends the edit (keeping a value that converts) and leaves the current cell, before rows or
+        /// columns go: Mono's grid fails on a current cell that is gone.
+        /// </summary>
+        void LeaveCurrentCell()
+        {
+            DataGridView grid = control.Grid;
+            grid.EndEdit();
+            grid.CancelEdit();
+            grid.CurrentCell = null;
         }
 
         static object GetValue(object item, string fieldName) => TypeDescriptor.GetProperties(item)[fieldName].GetValue(item);

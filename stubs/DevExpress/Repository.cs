@@ -85,10 +85,7 @@ namespace DevExpress.XtraEditors.Repository
             return !e.Cancel;
         }
     }
-}
 
-namespace DevExpress.XtraEditors.Repository
-{
     /// <summary>A grid cell holding a property value; emptying a nullable value makes it null.</summary>
     internal class ValueCell : DataGridViewTextBoxCell
     {

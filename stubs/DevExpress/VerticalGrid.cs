@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
@@ -115,7 +116,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
             SetEditor(null);
         }
 
-        internal Label Label { get; } = new Label { Dock = DockStyle.Left, Width = 120, TextAlign = System.Drawing.ContentAlignment.MiddleLeft, AutoEllipsis = true };
+        internal Label Label { get; } = new Label { Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
         internal Control Editor { get; private set; }
         internal RepositoryItemLookUpEdit Edit { get; private set; }
 
