@@ -33,11 +33,11 @@ namespace DevExpress.XtraBars.Docking
     {
         const int HeaderHeight = 22;
         DockVisibility visibility;
+        readonly Button close = new Button { Name = "btnClose", Size = new Size(18, 18) };
 
         public DockPanel()
         {
             Padding = new Padding(2, HeaderHeight, 2, 2);
-            Button close = new Button { Name = "btnClose", Bounds = new Rectangle(Width - 21, 2, 18, 18), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             close.Paint += (s, e) =>
             {
                 e.Graphics.DrawLine(Pens.Black, 5, 5, 12, 12);
@@ -57,6 +57,12 @@ namespace DevExpress.XtraBars.Docking
         public TabsPosition TabsPosition { get; set; }
         public DockVisibility Visibility { get => visibility; set { visibility = value; Visible = value == DockVisibility.Visible; } }
         public event DockPanelEventHandler ClosedPanel;
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            close.Location = new Point(Width - 21, 2);
+        }
 
         protected override void OnTextChanged(EventArgs e)
         {
