@@ -57,7 +57,7 @@ public class ExcelTests
                 Assert.Equal(r == 1 && i == 1 ? 77.5m : i <= shown ? Curve(curves[r], i) : null, Curve(imported[r], i));
     }
 
-    /// <summary>Export (a file) and Print (no file) fill the same cells of the report's first sheet.</summary>
+    /// <summary>Export (a file, no preview) and Print (no file) fill the same cells of the report's sheets.</summary>
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
@@ -86,16 +86,18 @@ public class ExcelTests
         }
         if (export)
         {
+            Assert.Equal("", output.ToString());
             using (FileStream stream = File.OpenRead(file))
-                foreach (IRow row in new HSSFWorkbook(stream).GetSheetAt(0))
-                    foreach (ICell cell in row)
-                        lines.Add(string.Format("R{0}C{1}: {2}", cell.RowIndex + 1, cell.ColumnIndex + 1, cell));
+                foreach (ISheet sheet in new HSSFWorkbook(stream))
+                    foreach (IRow row in sheet)
+                        foreach (ICell cell in row)
+                            lines.Add(string.Format("R{0}C{1}: {2}", cell.RowIndex + 1, cell.ColumnIndex + 1, cell));
         }
         else
         {
             lines.AddRange(output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
         }
-        foreach (string cell in new[] { "R1C1: Test Lab", "R4C4: Bridge", "R4C11: City", "R8C1: 1", "R8C2: Beam A", "R8C4: 35.5", "R10C6: 34", "R11C6: 37", "R42C1: checked" })
+        foreach (string cell in new[] { "R1C1: Test Lab", "R4C4: Bridge", "R4C11: City", "R8C1: 1", "R8C2: Beam A", "R8C4: 35.5", "R10C6: 34", "R11C6: 37", "R42C1: checked", "R4C3: 34" })
             Assert.Contains(cell, lines);
     }
 }

@@ -79,14 +79,14 @@ public class ModelTests
 
     /// <summary>
     /// HT75D: ten areas of ten positions of ten points, strength taken as is; under ten areas the
-    /// presumed value is the smallest point.
+    /// presumed value is the smallest area strength.
     /// </summary>
     [Fact]
     public void ImportedHT75DPartBecomesAMeasure()
     {
         Measure measure = Import("HT75D", Record(3, 25, 1, "001", Repeat(" ", 400) + Areas(10, 3, 10, 10))).PartTrees.Single().Measure;
 
-        Assert.Equal(new decimal?[] { 25, 1, 21, 21, 23, 22 }, new[] { measure.CompressiveStrength, measure.StandardDeviation, measure.PresumeRebound, measure.MinRebound, measure.MaxRebound, measure.AvgRebound });
+        Assert.Equal(new decimal?[] { 25, 1, 25, 21, 23, 22 }, new[] { measure.CompressiveStrength, measure.StandardDeviation, measure.PresumeRebound, measure.MinRebound, measure.MaxRebound, measure.AvgRebound });
         Assert.Equal(100, measure.MeasureDetails.Count);
         MeasureDetail last = measure.MeasureDetails[99], area3 = measure.MeasureDetails[29];
         Assert.Equal(new[] { 10, 10, 3 }, new int[] { last.AreaId, last.PositionId, area3.AreaId });

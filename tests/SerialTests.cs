@@ -13,6 +13,7 @@ public class SerialTests
     [Theory]
     [InlineData("HT225D", 2, 26, 10)]
     [InlineData("HT75D", null, 1, 100)]
+    [InlineData("HT75W", null, 1, 100)]
     [InlineData("HT20D", null, 1, 10)]
     public void ConnectReadsTheInstrumentAndMovesItsCurves(string model, int? curveType, int firstColumn, int scale)
     {

@@ -6,11 +6,13 @@ using Xunit;
 public class TemplateTests
 {
     [Fact]
-    public void TemplateDocksItsPanelsAroundItems()
+    public void TemplateDocksItsPanelsAroundItemsAndReleasesThemWithTheForm()
     {
+        bool released = false;
         using (Form form = new Form { ClientSize = new Size(800, 600) })
         {
             ucTemplate template = new ucTemplate { Dock = DockStyle.Fill };
+            template.dockManager.Disposed += (s, e) => released = true;
             form.Controls.Add(template);
             form.Show();
             Application.DoEvents();
@@ -27,5 +29,6 @@ public class TemplateTests
             Assert.True(summary.Top <= items.Top && summary.Bottom >= items.Bottom);
             Assert.True(information.Left <= items.Left && information.Right >= items.Right);
         }
+        Assert.True(released);
     }
 }

@@ -208,11 +208,10 @@ namespace Gartatia.Rebounder.BLL
             else
             {
                 // This uses the area count reported by the instrument, not Areas.Count. Below 10
-                // areas the estimate is the smallest single point value found by Calculate, not a
-                // strength.
+                // areas the estimate is the smallest area strength that MappingMeasureAreas set.
                 if (part.AreaCountField < 10)
                 {
-                    measure.PresumeRebound = statisticInfo.Min;
+                    measure.PresumeRebound = measure.MeasureDetails.Min(d => d.CompressiveStrength);
                 }
                 else
                 {
@@ -718,6 +717,7 @@ namespace Gartatia.Rebounder.BLL
             // the caller's culture even when Excel throws.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
+            Microsoft.Office.Interop.Excel.Application xlsApp = null;
             //启动Excel
             try
             {
@@ -726,7 +726,7 @@ namespace Gartatia.Rebounder.BLL
                 {
                     // The interop class starts Excel through COM; here the stand-in in stubs/Excel
                     // does the work with NPOI.
-                    Microsoft.Office.Interop.Excel.Application xlsApp = new Microsoft.Office.Interop.Excel.Application();
+                    xlsApp = new Microsoft.Office.Interop.Excel.Application();
                     Workbook xlsBook = xlsApp.Workbooks.Open(absoluteExcelTemplateFilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
@@ -765,6 +765,12 @@ namespace Gartatia.Rebounder.BLL
             }
             finally
             {
+                // Excel is quit even when filling a sheet failed, closing the workbook left open.
+                if (xlsApp != null)
+                {
+                    if (xlsApp.ActiveWorkbook != null) xlsApp.ActiveWorkbook.Close(false, Type.Missing, Type.Missing);
+                    xlsApp.Quit();
+                }
                 //恢复Culture信息
                 Thread.CurrentThread.CurrentCulture = currentCultureInfo;
             }
@@ -1005,9 +1011,18 @@ namespace Gartatia.Rebounder.BLL
                     xlsSheet.Cells[j + 4, 12] = partTree.Measure.MeasureDetails[j].Point10;
                     xlsSheet.Cells[j + 4, 13] = partTree.Measure.MeasureDetails[j].AvgRebound;
                 }
-                xlsSheet.Application.Visible = true;
-                xlsSheet.PrintPreview();
-                xlsSheet.Application.Visible = false;
+                // As on the first sheet, an export file name saves instead of previewing; the
+                // whole workbook is written, so the file holds this sheet too.
+                if (!string.IsNullOrEmpty(exportFileName))
+                {
+                    xlsSheet.SaveAs(exportFileName);
+                }
+                else
+                {
+                    xlsSheet.Application.Visible = true;
+                    xlsSheet.PrintPreview();
+                    xlsSheet.Application.Visible = false;
+                }
                 xlsSheet = null;
             }
         }
@@ -1033,9 +1048,18 @@ namespace Gartatia.Rebounder.BLL
                     xlsSheet.Cells[j + 4 - 50, 12] = partTree.Measure.MeasureDetails[j].Point10;
                     xlsSheet.Cells[j + 4 - 50, 13] = partTree.Measure.MeasureDetails[j].AvgRebound;
                 }
-                xlsSheet.Application.Visible = true;
-                xlsSheet.PrintPreview();
-                xlsSheet.Application.Visible = false;
+                // As on the first sheet, an export file name saves instead of previewing; the
+                // whole workbook is written, so the file holds this sheet too.
+                if (!string.IsNullOrEmpty(exportFileName))
+                {
+                    xlsSheet.SaveAs(exportFileName);
+                }
+                else
+                {
+                    xlsSheet.Application.Visible = true;
+                    xlsSheet.PrintPreview();
+                    xlsSheet.Application.Visible = false;
+                }
                 xlsSheet = null;
             }
         }

@@ -289,7 +289,7 @@ namespace Gartatia.Rebounder.UI
                 foreach (int i in gridView.GetSelectedRows())
                 {
                     gridView.SetRowCellValue(i, column, value);
-                    gridView.RefreshRow(gridView.FocusedRowHandle);
+                    gridView.RefreshRow(i);
                 }
             }
         }

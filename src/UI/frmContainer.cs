@@ -450,9 +450,9 @@ namespace Gartatia.Rebounder.UI
 
                 BindingList<PartTree> partTrees = this.treParts.DataSource as BindingList<PartTree>;
                 partTrees.Add(partTree);
-                // The ID is the list count after adding, e.g. a fourth part gets 4.
-                // ResetPartTreeIds renumbers all parts when the project is read for saving.
-                partTree.ID = partTrees.Count;
+                // The ID is one past the largest ID in the list, so it stays unique after a
+                // delete. ResetPartTreeIds renumbers all parts when the project is read for saving.
+                partTree.ID = partTrees.Max(p => p.ID) + 1;
                 this.treParts.DataSource = partTrees;
 
                 if (this.treParts.FocusedNode != null)
@@ -628,9 +628,8 @@ namespace Gartatia.Rebounder.UI
 
                 RebounderBLL.WriteCurveCompleteEvent -= new Gartatia.Rebounder.DataAccess.Instrument.OnReceiveCompleteHandler(RebounderBLL_WriteCurveCompleteEvent);
                 RebounderBLL.WriteCurveCompleteEvent += new Gartatia.Rebounder.DataAccess.Instrument.OnReceiveCompleteHandler(RebounderBLL_WriteCurveCompleteEvent);
-                RebounderBLL.WriteCurve(curves, this.cboCurveType.SelectedIndex);
-
-                UIHelper.ShowMessage("MSG_Info_WriteCurveSuccess");
+                if (RebounderBLL.WriteCurve(curves, this.cboCurveType.SelectedIndex))
+                    UIHelper.ShowMessage("MSG_Info_WriteCurveSuccess");
             }
             catch (Exception eApplication)
             {

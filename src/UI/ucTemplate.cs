@@ -59,7 +59,8 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         private void InitializeComponent()
         {
-            this.dockManager = new DevExpress.XtraBars.Docking.DockManager();
+            this.components = new System.ComponentModel.Container();
+            this.dockManager = new DevExpress.XtraBars.Docking.DockManager(this.components);
             this.dpNavigate = new DevExpress.XtraBars.Docking.DockPanel();
             this.dpcLeft = new DevExpress.XtraBars.Docking.ControlContainer();
             this.dpInformation = new DevExpress.XtraBars.Docking.DockPanel();

@@ -14,5 +14,16 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook ActiveWorkbook { get; internal set; }
 
         public bool Visible { get; set; }
+
+        /// <summary>
+        /// Ends the application: its workbook, if one is still open, is closed without saving.
+        /// </summary>
+        public void Quit()
+        {
+            if (ActiveWorkbook != null)
+            {
+                ActiveWorkbook.Close(false);
+            }
+        }
     }
 }
