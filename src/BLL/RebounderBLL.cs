@@ -449,7 +449,7 @@ namespace Gartatia.Rebounder.BLL
 
         public static bool Connect()
         {
-            if (_instrument.CheckPoint())
+            if (_instrument.CheckPort())
             {
                 // The model has to be read before the driver is recreated, because
                 // InstrumentFactory builds the driver for the model now held in

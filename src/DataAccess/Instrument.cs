@@ -57,7 +57,7 @@ namespace Gartatia.Rebounder.DataAccess
         public void Connect() { this._port.Connect(); }
         public void Disconnect() { this._port.Disconnect(); }
 
-        public bool CheckPoint() { return this._port.CheckPort(); }
+        public bool CheckPort() { return this._port.CheckPort(); }
 
         public virtual InstrumentInfo ReadInstrumentInfo()
         {
