@@ -130,7 +130,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             if (curveType >= 0)
             {
-                return (int)curveType * 5;
+                return (int)curveType * CurveColumnCount;
             }
             else
             {

@@ -198,7 +198,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             if (curveType >= 0)
             {
-                return (int)curveType * 13;
+                return (int)curveType * CurveColumnCount;
             }
             else
             {

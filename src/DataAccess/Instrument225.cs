@@ -203,7 +203,7 @@ namespace Gartatia.Rebounder.DataAccess
         private int GetCurveStartIndex(int? curveType)
         {
             if (curveType != null && curveType >= 0)
-                return curveType.Value * 13;
+                return curveType.Value * this.CurveColumnCount;
             else
                 return -1;
         }

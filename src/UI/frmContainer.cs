@@ -1103,11 +1103,12 @@ namespace Gartatia.Rebounder.UI
                 this.cboCurveType.Properties.Items.Add(str);
             }
 
-            // HT225D starts on curve type index 2 when the combo has more than two entries; every
-            // other model starts on 0. The entries are the CurveType names in declaration order.
+            // HT225D starts on the Regional curve type, index 2, when the combo has more than two
+            // entries; every other model starts on 0. The entries are the CurveType names in
+            // declaration order.
             if (this.cboCurveType.Properties.Items.Count > 2 && RebounderBLL.GetCurrentInstrumentModel() == InstrumentModel.HT225D.ToString())
             {
-                this.cboCurveType.SelectedIndex = 2;
+                this.cboCurveType.SelectedIndex = (int)CurveType.Regional;
             }
             else
             {
@@ -1199,7 +1200,7 @@ namespace Gartatia.Rebounder.UI
                 if (this.cboCurveType.SelectedIndex >= 0)
                     nCurveType = this.cboCurveType.SelectedIndex;
                 else
-                    nCurveType = 2;
+                    nCurveType = (int)CurveType.Regional;
             }
             else
             {
