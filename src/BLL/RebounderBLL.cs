@@ -219,7 +219,7 @@ namespace Gartatia.Rebounder.BLL
                     // 1.645 being the one-sided 95% quantile of the normal distribution. For
                     // example, strength 30.0 and deviation 2.00 give 30.0 - 3.29 = 26.71, which
                     // FormatMeasure rounds to 26.7.
-                    measure.PresumeRebound = measure.CompressiveStrength - (Convert.ToDecimal(1.645) * measure.StandardDeviation);
+                    measure.PresumeRebound = measure.CompressiveStrength - (1.645m * measure.StandardDeviation);
                 }
             }
 

@@ -102,8 +102,7 @@ namespace Gartatia.Rebounder.DataAccess
                             + Instrument.ToHex(0);
             // For column 26 the frame is "Q01001A00000000" plus a newline.
             message = "Q01" + message + "\n";
-            string receiveMessage = "";
-            receiveMessage = this._port.Query(message);
+            string receiveMessage = this._port.Query(message);
             // If the selection reply is empty or lacks Q01, nothing more is sent and no event is
             // raised.
             if (!string.IsNullOrEmpty(receiveMessage) && receiveMessage.Contains("Q01"))
@@ -144,8 +143,7 @@ namespace Gartatia.Rebounder.DataAccess
                             + Instrument.ToHex(0)
                             + Instrument.ToHex(0);
             message = "Q01" + message + "\n";
-            string receiveMessage = "";
-            receiveMessage = this._port.Query(message);
+            string receiveMessage = this._port.Query(message);
             if (!string.IsNullOrEmpty(receiveMessage) && receiveMessage.Contains("Q01"))
             {
                 for (int i = 0; i < this.CurveRowCount - 1; i += 2)

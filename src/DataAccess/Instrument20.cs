@@ -48,9 +48,7 @@ namespace Gartatia.Rebounder.DataAccess
             // Created first so its Length can validate the reply, and kept as the return value if
             // validation fails.
             InstrumentPartInfo20 part = new InstrumentPartInfo20();
-            string data = string.Empty;
-
-            data = _port.Query(partName);
+            string data = _port.Query(partName);
             // The IsNullOrEmpty test comes first so a null reply never reaches the Length
             // comparison.
             if (!string.IsNullOrEmpty(data) && data.Length == part.Length)

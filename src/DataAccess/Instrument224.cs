@@ -39,10 +39,9 @@ namespace Gartatia.Rebounder.DataAccess
         public override InstrumentPartInfo ReadPart(string partName)
         {
             InstrumentPartInfo224 instrumentPartInfo = new InstrumentPartInfo224();
-            string receiveMessage = string.Empty;
 
             #region ReadData
-            receiveMessage = _port.Query(partName);
+            string receiveMessage = _port.Query(partName);
             Logger.Log.Write(Severity.Info, "Request:{0}, Receive:{1}", partName, receiveMessage);
 
             if (!string.IsNullOrEmpty(receiveMessage) && receiveMessage.Length == instrumentPartInfo.Length)

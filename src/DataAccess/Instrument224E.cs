@@ -41,12 +41,11 @@ namespace Gartatia.Rebounder.DataAccess
         public override InstrumentPartInfo ReadPart(string partName)
         {
             InstrumentPartInfo224E instrumentPartInfo = new InstrumentPartInfo224E();
-            string receiveMessage = string.Empty;
 
             #region ReadData
             // The part name is itself the query, and request and reply are both logged before any
             // length check.
-            receiveMessage = _port.Query(partName);
+            string receiveMessage = _port.Query(partName);
             Logger.Log.Write(Severity.Info, "Request:{0}, Receive:{1}", partName, receiveMessage);
 
             if (!string.IsNullOrEmpty(receiveMessage) && receiveMessage.Length == instrumentPartInfo.Length)
@@ -60,7 +59,7 @@ namespace Gartatia.Rebounder.DataAccess
             }
             else
             {
-                Logger.Log.Write(Severity.Error, "Invalid response data. The Length of response data should be {0}", instrumentPartInfo.Length); ;
+                Logger.Log.Write(Severity.Error, "Invalid response data. The Length of response data should be {0}", instrumentPartInfo.Length);
             }
             #endregion
 

@@ -38,9 +38,7 @@ namespace Gartatia.Rebounder.DataAccess
             // the reply is empty or has another length, this unfilled record is returned rather
             // than null.
             InstrumentPartInfo225 partInfo = new InstrumentPartInfo225();
-            string receive = string.Empty;
-
-            receive = this._port.Query(partName);
+            string receive = this._port.Query(partName);
             Logger.Log.Write(Severity.Info, "Request:{0}, Receive:{1}", partName, receive);
 
             if (!string.IsNullOrEmpty(receive) && receive.Length == partInfo.Length)

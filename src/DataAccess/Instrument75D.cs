@@ -32,9 +32,7 @@ namespace Gartatia.Rebounder.DataAccess
         public override InstrumentPartInfo ReadPart(string partName)
         {
             InstrumentPartInfo75D partInfo = new InstrumentPartInfo75D();
-            string buffer = string.Empty;
-
-            buffer =this._port.Query(partName);
+            string buffer = this._port.Query(partName);
             // A reply that is empty or whose length differs from the record layout is skipped. The
             // caller then gets an empty record, not null.
             if (!string.IsNullOrEmpty(buffer) && buffer.Length == partInfo.Length)
@@ -71,33 +69,33 @@ namespace Gartatia.Rebounder.DataAccess
             // decoding. The call order fixes which column number each curve gets.
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
 
             return UIHelper.ToBindingList<StrengthCurve>(curves);
@@ -149,7 +147,7 @@ namespace Gartatia.Rebounder.DataAccess
         private string ConvertDecimalToHex(decimal? input)
         {
             input = input ?? 0;
-            return ToHex((decimal)input * this.HexMultip);
+            return ToHex(input * this.HexMultip);
         }
         #endregion
     }

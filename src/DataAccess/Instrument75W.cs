@@ -29,8 +29,7 @@ namespace Gartatia.Rebounder.DataAccess
         public override InstrumentPartInfo ReadPart(string partName)
         {
             InstrumentPartInfo75W partInfo = new InstrumentPartInfo75W();
-            string buffer = string.Empty;
-            buffer = this._port.Query(partName);
+            string buffer = this._port.Query(partName);
 
             // An empty reply or one of the wrong length is not parsed. The method then returns the
             // fresh, unfilled record, not null.
@@ -58,7 +57,7 @@ namespace Gartatia.Rebounder.DataAccess
         private string ConvertDecimalToHex(decimal? input)
         {
             input = input ?? 0;
-            return ToHex((decimal)input * this.HexMultip);
+            return ToHex(input * this.HexMultip);
         }
 
 
@@ -77,33 +76,33 @@ namespace Gartatia.Rebounder.DataAccess
             // six calls in Curve1-to-Curve6 order, because each one takes the next column number.
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
             ReadCurveLine((addressNumber, receiveMessage) =>
                 {
-                    curves[addressNumber].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / (decimal)this.HexMultip;
-                    curves[addressNumber + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / (decimal)this.HexMultip;
+                    curves[addressNumber].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / this.HexMultip;
+                    curves[addressNumber + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / this.HexMultip;
                 }, this.CurveColumnNumber++);
 
             return UIHelper.ToBindingList<StrengthCurve>(curves);

@@ -1190,9 +1190,7 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         private void BindingStrengthCurve(string instrumentModel)
         {
-            int? nCurveType;
-
-            nCurveType = null;
+            int? nCurveType = null;
             if (instrumentModel == InstrumentModel.HT225D.ToString())
             {
                 this.cboCurveType.Visible = true;
